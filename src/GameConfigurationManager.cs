@@ -7,7 +7,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.IO;
-using Excel;
+using ExcelDataReader;
 
 /// <summary>
 /// Process-wide singleton holding the account list and in-game settings; created eagerly when the
