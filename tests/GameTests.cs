@@ -16,11 +16,39 @@ public class GameTests
 		return GameConfigurationManager.mLMInstance;
 	}
 
-	[Fact]
-	public void InitLoadsTheSpreadsheetsAccountsAndWritesDefaultSettings()
+	private const float Frame = 0.125f;
+
+	// Builds the level as the program's start hands it to the engine, then runs the frame of its Starts.
+	private static void Load(string level, RuntimePlatform platform = RuntimePlatform.WindowsPlayer)
 	{
-		GameConfigurationManager configuration = Fresh(RuntimePlatform.WindowsPlayer);
-		configuration.Init();
+		Fresh(platform);
+		LoginUI.mLgUIInstance = null;
+		GameUI.mGUIInstance = null;
+		Engine.isQuitting = false;
+		Levels.Start();
+		Application.LoadLevel(level);
+		Frames(2 * Frame);
+	}
+
+	private static void Frames(float seconds)
+	{
+		for (float time = 0f; time < seconds; time += Frame)
+		{
+			Engine.RunFrame(Frame);
+		}
+	}
+
+	private static void Click(string name)
+	{
+		GameObject.Find(name).SendMessage("OnClick");
+		Engine.RunFrame(Frame);
+	}
+
+	[Fact]
+	public void TheLoginLevelLoadsTheSpreadsheetsAccountsAndWritesDefaultSettings()
+	{
+		Load("Login");
+		GameConfigurationManager configuration = GameConfigurationManager.mLMInstance;
 
 		Assert.Equal(2, configuration.getValideAccountNumber());
 		Assert.Equal("tester", configuration.ValideAccountList[0].AccountName);
@@ -60,20 +88,95 @@ public class GameTests
 	}
 
 	[Fact]
+	public void TheAccountTipShowsForAForbiddenCharacter()
+	{
+		Load("Login");
+		UIInput input = GameObject.Find("AccountInput").GetComponent<UIInput>();
+		GameObject tip = input.GetComponent<AccountInputField>().mAccountTip.gameObject;
+
+		input.text = "bad name";
+		Assert.True(tip.activeSelf);
+		input.text = "good_name";
+		Assert.False(tip.activeSelf);
+	}
+
+	[Fact]
+	public void TheRightAccountLoadsLoadingAndAWrongPasswordShowsTheTip()
+	{
+		Load("Login");
+		GameObject tip = LoginUI.mLgUIInstance.TipLabel.gameObject;
+		GameObject.Find("AccountInput").GetComponent<UIInput>().text = "tester";
+		GameObject.Find("PasswordInput").GetComponent<UIInput>().text = "wrong";
+		Click("LoginButton");
+		Assert.True(tip.activeSelf);
+		Assert.Equal("Login", Application.loadedLevelName);
+
+		GameObject.Find("PasswordInput").GetComponent<UIInput>().text = "test123";
+		Click("LoginButton");
+		Assert.False(tip.activeSelf);
+		Assert.Equal("Loading", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TheLoadingBarFillsThenGameIsLoaded()
+	{
+		Load("Loading");
+		UIScrollBar bar = GameObject.Find("ProgressBar").GetComponent<UIScrollBar>();
+		Assert.Equal(0.1f, bar.barSize);
+
+		Frames(6f);
+		Assert.Equal(1f, bar.barSize);
+		Assert.Equal("Game", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void SettingsOpenTheSettingsPanelAndExitQuits()
+	{
+		Load("Game");
+		Click("SettingsButton");
+		Assert.True(GameUI.mGUIInstance.mGOGameSettingPanel.activeSelf);
+		Assert.False(GameUI.mGUIInstance.mGOGamePanel.activeSelf);
+
+		Load("Game");
+		Click("ExitButton");
+		Assert.True(Engine.isQuitting);
+
+		Load("Game", RuntimePlatform.WebPlayer);
+		Assert.False(GameUI.mGUIInstance.mGOExitGameButton.activeSelf);
+	}
+
+	[Fact]
+	public void FinishSavesTheChangedSettingsAndBringsTheGamePanelBack()
+	{
+		Load("Game");
+		Click("SettingsButton");
+		GameObject.Find("VolumeSlider").GetComponent<UISlider>().sliderValue = 0.75f;
+		GameObject.Find("DifficultyList").GetComponent<UIPopupList>().selection = "Nightmare";
+		GameObject.Find("MusicList").GetComponent<UIPopupList>().selection = "Battle.wav";
+		Click("FinishButton");
+		Assert.Equal("NIGHTMARE", PlayerPrefs.GetString("GameDifficulty"));
+		Assert.Equal("Battle.wav", PlayerPrefs.GetString("BackgroundMusic"));
+		Assert.Equal(75f, PlayerPrefs.GetFloat("Volume"));
+
+		Frames(1f);
+		Assert.True(GameUI.mGUIInstance.mGOGamePanel.activeSelf);
+		Assert.False(GameUI.mGUIInstance.mGOGameSettingPanel.activeSelf);
+	}
+
+	[Fact]
 	public void UIRootExtendFitsTheManualHeightToTheScreensAspect()
 	{
-		GameObject root = new GameObject("UIRoot");
-		UIRoot uiRoot = root.AddComponent<UIRoot>();
-		root.AddComponent<UIRootExtend>();
+		Load("Login");
+		UIRoot uiRoot = GameObject.Find("UIRoot").GetComponent<UIRoot>();
 
 		Screen.width = 1280;
 		Screen.height = 1024;
-		Engine.RunFrame(0.125f);
+		Engine.RunFrame(Frame);
 		Assert.Equal(819, uiRoot.manualHeight);
 
 		Screen.width = 1920;
 		Screen.height = 1080;
-		Engine.RunFrame(0.125f);
+		Engine.RunFrame(Frame);
 		Assert.Equal(768, uiRoot.manualHeight);
 	}
 }
