@@ -16,10 +16,7 @@ public class AccountInputField : MonoBehaviour {
 		Debug.Log("AccountInputField::OnSubmit() called!");
 	}
 	
-	/// <summary>
-	/// Unity calls this only by its exact name, so this method is never called as OnDisable.
-	/// </summary>
-	void OnDisableOnDisable()
+	void OnDisable()
 	{
 		Debug.Log("AccountInputField::OnDisable()");
 	}
@@ -32,9 +29,8 @@ public class AccountInputField : MonoBehaviour {
 			string value = mInput.text;
 			Debug.Log(string.Format("AccountInputField.text = {0}", value));
 			
-			// Only a null pattern skips validation; with an empty pattern the regex matches every
-			// input, so the tip always shows.
-			if(mInvalidePatterns != null)
+			// A null or empty pattern skips validation, so every name passes.
+			if(!string.IsNullOrEmpty(mInvalidePatterns))
 			{
 				bool valide = Validator.mValidationInstance.IsValide(value, mInvalidePatterns);
 				if (valide)

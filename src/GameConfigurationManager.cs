@@ -171,9 +171,8 @@ public class GameConfigurationManager
 	/*初始化*/
 	public void Init() 
 	{
-		// The flag is set only after a successful spreadsheet read, so the web branch and a failed
-		// read both run again on the next call; on the web build each call adds another copy of
-		// the demo account.
+		// The flag is set after a successful spreadsheet read or once the demo account is added, so a
+		// failed read runs again on the next call.
 		if(mIsConfigurationComplete != true)
 		{
 			// Only Windows editor and player read the spreadsheet; any platform other than these
@@ -196,6 +195,7 @@ public class GameConfigurationManager
 				//assume that these value in the configure file
 				Account account = new Account("demo_account","<password>");
 				mValideAccountList.Add(account);
+				mIsConfigurationComplete = true;
 				//Debug
 				for(int i = 0; i < mValideAccountList.Count; i++)
 				{

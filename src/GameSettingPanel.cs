@@ -6,6 +6,8 @@ public class GameSettingPanel : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
+		// Taken here, since the first OnEnable runs before Start.
+		mGSPTweenPosition = gameObject.GetComponent<TweenPosition>();
 	}
 	
 	void Start() {
@@ -13,14 +15,8 @@ public class GameSettingPanel : MonoBehaviour {
 		{
 			UIEventListener.Get(GameUI.mGUIInstance.mGOFinishSettingButton).onClick = OnFinishSettingButtonClick;
 		}
-		
-		mGSPTweenPosition = gameObject.GetComponent<TweenPosition>();
 	}
 	
-	/// <summary>
-	/// On the first enable OnEnable runs before Start, so the tween reference is still null and the
-	/// slide-in does not play.
-	/// </summary>
 	void OnEnable() {
 		Debug.Log("GameSettingPanel::OnEnable()");
 		if(mGSPTweenPosition != null)

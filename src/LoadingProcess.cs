@@ -27,9 +27,8 @@ public class LoadingProcess : MonoBehaviour {
 		{
 			int executecount = 10;
 			float internaltime = 0.5f;
-			// Runs eleven times, from 0 to 10 inclusive, so the bar reaches 1.1; barSize is
-			// clamped, and the whole run takes about 5.5 seconds.
-			for (int i = 0; i <= executecount; i++)
+			// Ten steps of a tenth fill the bar in about 5 seconds.
+			for (int i = 0; i < executecount; i++)
 			{
 				mCurrentProcessPer += (1 / (float)executecount);
 				mProcessScrollBar.barSize = mCurrentProcessPer;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -77,6 +78,17 @@ public class GameTests
 	}
 
 	[Fact]
+	public void InitOnTheWebPlayerAddsTheDemoAccountOnce()
+	{
+		GameConfigurationManager configuration = Fresh(RuntimePlatform.WebPlayer);
+		configuration.Init();
+		configuration.Init();
+
+		Assert.Equal(1, configuration.getValideAccountNumber());
+		Assert.True(LoginManager.mLMInstance.Login("demo_account", "<password>"));
+	}
+
+	[Fact]
 	public void WithoutTheSpreadsheetNoAccountIsLoadedAndLoginFails()
 	{
 		GameConfigurationManager configuration = Fresh(RuntimePlatform.WindowsPlayer);
@@ -98,6 +110,31 @@ public class GameTests
 		Assert.True(tip.activeSelf);
 		input.text = "good_name";
 		Assert.False(tip.activeSelf);
+
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		input.gameObject.SendMessage("OnSubmit");
+		input.gameObject.SetActive(false);
+		Console.SetOut(console);
+		Assert.Contains("AccountInputField::OnSubmit() called!", output.ToString());
+		Assert.Contains("AccountInputField::OnDisable()", output.ToString());
+	}
+
+	[Fact]
+	public void AnEmptyPatternPassesEveryNameAndAMalformedOneNone()
+	{
+		Load("Login");
+		UIInput input = GameObject.Find("AccountInput").GetComponent<UIInput>();
+		AccountInputField field = input.GetComponent<AccountInputField>();
+
+		field.mInvalidePatterns = string.Empty;
+		input.text = "bad name";
+		Assert.False(field.mAccountTip.gameObject.activeSelf);
+
+		field.mInvalidePatterns = "[";
+		input.text = "good_name";
+		Assert.True(field.mAccountTip.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -124,7 +161,7 @@ public class GameTests
 		UIScrollBar bar = GameObject.Find("ProgressBar").GetComponent<UIScrollBar>();
 		Assert.Equal(0.1f, bar.barSize);
 
-		Frames(6f);
+		Frames(5f);
 		Assert.Equal(1f, bar.barSize);
 		Assert.Equal("Game", Application.loadedLevelName);
 	}
@@ -136,6 +173,8 @@ public class GameTests
 		Click("SettingsButton");
 		Assert.True(GameUI.mGUIInstance.mGOGameSettingPanel.activeSelf);
 		Assert.False(GameUI.mGUIInstance.mGOGamePanel.activeSelf);
+		Frames(1f);
+		Assert.Equal(0f, GameUI.mGUIInstance.mGOGameSettingPanel.transform.localPosition.x);
 
 		Load("Game");
 		Click("ExitButton");
