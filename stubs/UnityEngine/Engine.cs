@@ -19,7 +19,7 @@ namespace UnityEngine
 		}
 
 		internal static List<GameObject> mObjects = new List<GameObject>();
-		internal static List<Object> mDestroyed = new List<Object>();
+		internal static List<Object> mToDestroy = new List<Object>();
 		internal static string mLevelToLoad;
 		private static List<Routine> mRoutines = new List<Routine>();
 		private static bool mLoading;
@@ -68,11 +68,11 @@ namespace UnityEngine
 
 		private static void EndFrame()
 		{
-			foreach (GameObject go in mDestroyed.OfType<GameObject>())
+			foreach (GameObject go in mToDestroy.OfType<GameObject>())
 			{
 				go.mDestroyed = true;
 			}
-			mDestroyed.Clear();
+			mToDestroy.Clear();
 			string level = mLevelToLoad;
 			mLevelToLoad = null;
 			if (level != null)

@@ -13,7 +13,7 @@ namespace UnityEngine
 		// Done at the end of the frame, as Unity does.
 		public static void Destroy(Object obj)
 		{
-			Engine.mDestroyed.Add(obj);
+			Engine.mToDestroy.Add(obj);
 		}
 	}
 
