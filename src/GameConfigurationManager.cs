@@ -215,7 +215,7 @@ public class GameConfigurationManager
 		Debug.Log("mConfigurationPath = " + mConfigurationPath);
 
        /*读取xml格式的Excel*/
-		FileStream stream = File.Open(Application.dataPath + mConfigurationPath, FileMode.Open, FileAccess.Read);
+		using FileStream stream = File.Open(Application.dataPath + mConfigurationPath, FileMode.Open, FileAccess.Read);
 		// OpenXml reader, so the file must be in .xlsx format.
 		IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream);
 		DataSet result = excelReader.AsDataSet();
@@ -235,7 +235,6 @@ public class GameConfigurationManager
 			}
 		}
 		
-		// Skipped when reading throws, leaving the file stream open.
 		excelReader.Close();
 	}
 	
