@@ -29,7 +29,7 @@ public class GameConfigurationManager
 	/// Public and writable static field, so any script can read it before Init has run and see an
 	/// empty account list and default settings.
 	/// </summary>
-	public static GameConfigurationManager mLMInstance = new GameConfigurationManager();
+	public static GameConfigurationManager mGCMInstance = new GameConfigurationManager();
 
 	/*
 	 *对账户名及账户密码,数据来源于Assets目录下的Configuration/AccountPasswordAndGameSetting.xlsx
@@ -275,7 +275,7 @@ public class GameConfigurationManager
 			try{
 				// Case-sensitive parse; a saved value that does not match an enum name is logged
 				// and the current difficulty is kept.
-				GameConfigurationManager.mLMInstance.InGameSettings.InGameDifficulty = (GameSettings.GameDifficulty)Enum.Parse(typeof(GameSettings.GameDifficulty), gamedifficulty);
+				GameConfigurationManager.mGCMInstance.InGameSettings.InGameDifficulty = (GameSettings.GameDifficulty)Enum.Parse(typeof(GameSettings.GameDifficulty), gamedifficulty);
 			}
 			catch(Exception e){
 				Debug.Log("Excetion:" + e.ToString());
@@ -289,7 +289,7 @@ public class GameConfigurationManager
 			gamedifficulty = GameSettings.GameDifficulty.NORMAL.ToString();
 			// Writes the default back so the key exists on the next run.
 			PlayerPrefs.SetString("GameDifficulty",gamedifficulty);
-			GameConfigurationManager.mLMInstance.InGameSettings.InGameDifficulty = GameSettings.GameDifficulty.NORMAL;
+			GameConfigurationManager.mGCMInstance.InGameSettings.InGameDifficulty = GameSettings.GameDifficulty.NORMAL;
 			Debug.Log(string.Format("NoKey(GameDifficulty) with value = {0}", gamedifficulty));
 			
 		}
@@ -298,14 +298,14 @@ public class GameConfigurationManager
 		if(PlayerPrefs.HasKey("BackgroundMusic"))
 		{	
 			backgroundmusic = PlayerPrefs.GetString("BackgroundMusic");
-			GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic = backgroundmusic;
+			GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic = backgroundmusic;
 			Debug.Log(string.Format("HasKey(BackgroundMusic) with value = {0}", backgroundmusic));			
 		}
 		else
 		{	
 			backgroundmusic = GameSettings.SoundSetting.DefaultBackgroundMusic;
 			PlayerPrefs.SetString("BackgroundMusic",backgroundmusic);
-			GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic = GameSettings.SoundSetting.DefaultBackgroundMusic;
+			GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic = GameSettings.SoundSetting.DefaultBackgroundMusic;
 			Debug.Log(string.Format("NoKey(BackgroundMusic) with value = {0}", backgroundmusic));			
 		}
 		
@@ -313,7 +313,7 @@ public class GameConfigurationManager
 		if(PlayerPrefs.HasKey("Volume"))
 		{			
 			volume = PlayerPrefs.GetFloat("Volume");	
-			GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.Volume = volume;
+			GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.Volume = volume;
 			Debug.Log(string.Format("HasKey(Volume) with value = {0}", volume));				
 		}
 		else
@@ -322,7 +322,7 @@ public class GameConfigurationManager
 			// PlayerPrefs writes here and in SaveGameSettings are not flushed explicitly; they
 			// persist on Unity's normal save at quit.
 			PlayerPrefs.SetFloat("Volume",volume);	
-			GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.Volume = GameSettings.SoundSetting.DefaultVolume;	
+			GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.Volume = GameSettings.SoundSetting.DefaultVolume;	
 			Debug.Log(string.Format("NoKey(Volume) with value = {0}", volume));			
 		}		
 	}
@@ -330,10 +330,10 @@ public class GameConfigurationManager
 	//游戏内设置的存储与游戏内设置界面的隐去
 	public void SaveGameSettings()
 	{
-		PlayerPrefs.SetString("GameDifficulty",mLMInstance.InGameSettings.InGameDifficulty.ToString());
-		PlayerPrefs.SetString("BackgroundMusic",mLMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic);
-		PlayerPrefs.SetFloat("Volume",mLMInstance.InGameSettings.InGameSoundSetting.Volume);
+		PlayerPrefs.SetString("GameDifficulty",mGCMInstance.InGameSettings.InGameDifficulty.ToString());
+		PlayerPrefs.SetString("BackgroundMusic",mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic);
+		PlayerPrefs.SetFloat("Volume",mGCMInstance.InGameSettings.InGameSoundSetting.Volume);
 		
-		mLMInstance.InGameSettings.LogOutGameSettings();
+		mGCMInstance.InGameSettings.LogOutGameSettings();
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameManager : MonoBehaviour {
 
 	// 在Awake中,GameConfigurationManager已经初始化了
-	private GameConfigurationManager mGameConfigurationManager = GameConfigurationManager.mLMInstance;
+	private GameConfigurationManager mGameConfigurationManager = GameConfigurationManager.mGCMInstance;
 
 	// Use this for initialization
 	void Start () {

@@ -28,21 +28,21 @@ public class GameSettingPanel : MonoBehaviour {
 	void OnSoundVolumeChange(float value)
 	{
 		// Slider gives 0 to 1; stored as 0 to 100, so 0.35 becomes 35.
-		GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.Volume = value * 100f;
-		Debug.Log(string.Format("OnSoundVolumeChange({0})", GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.Volume));
+		GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.Volume = value * 100f;
+		Debug.Log(string.Format("OnSoundVolumeChange({0})", GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.Volume));
 	}
 	
 	void OnDifficultySelectionChange(string text)
 	{
 		// Case-insensitive, so "Hard" from the popup list maps to HARD; any other text throws.
-		GameConfigurationManager.mLMInstance.InGameSettings.InGameDifficulty = (GameConfigurationManager.GameSettings.GameDifficulty)System.Enum.Parse(typeof(GameConfigurationManager.GameSettings.GameDifficulty), text, true);
-		Debug.Log(string.Format("OnDifficultySelectionChange({0})", GameConfigurationManager.mLMInstance.InGameSettings.InGameDifficulty.ToString()));
+		GameConfigurationManager.mGCMInstance.InGameSettings.InGameDifficulty = (GameConfigurationManager.GameSettings.GameDifficulty)System.Enum.Parse(typeof(GameConfigurationManager.GameSettings.GameDifficulty), text, true);
+		Debug.Log(string.Format("OnDifficultySelectionChange({0})", GameConfigurationManager.mGCMInstance.InGameSettings.InGameDifficulty.ToString()));
 	}
 	
 	void OnBackgroundMusicSelectionChange(string text)
 	{
-		GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic = text;
-		Debug.Log(string.Format("OnBackgroundMusicSelectionChange({0})", GameConfigurationManager.mLMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic.ToString()));
+		GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic = text;
+		Debug.Log(string.Format("OnBackgroundMusicSelectionChange({0})", GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic.ToString()));
 	}
 
 	//完成游戏设置按钮
@@ -52,7 +52,7 @@ public class GameSettingPanel : MonoBehaviour {
 		
 		// Values are saved before the slide-out, so they persist even if the panel is closed
 		// another way.
-		GameConfigurationManager.mLMInstance.SaveGameSettings();
+		GameConfigurationManager.mGCMInstance.SaveGameSettings();
 		
 		if(mGSPTweenPosition != null)
 		{

@@ -25,15 +25,15 @@ public class LoginManager
 		if(account != null && password != null)
 		{
 			//假设LoginButton获取的用户名不为null		
-			int allvalideaccountcount = GameConfigurationManager.mLMInstance.ValideAccountList.Count;
+			int allvalideaccountcount = GameConfigurationManager.mGCMInstance.ValideAccountList.Count;
 		
 			//在allvalideaccount中查找用户
 			for(int i = 0; i < allvalideaccountcount; i++)
 			{
 				//查找到该有户
-				if(0 == String.Compare(account, GameConfigurationManager.mLMInstance.ValideAccountList[i].AccountName, false))
+				if(0 == String.Compare(account, GameConfigurationManager.mGCMInstance.ValideAccountList[i].AccountName, false))
 				{
-					if(0 == String.Compare(password, GameConfigurationManager.mLMInstance.ValideAccountList[i].Password, false))
+					if(0 == String.Compare(password, GameConfigurationManager.mGCMInstance.ValideAccountList[i].Password, false))
 					{
 						return true;
 					}

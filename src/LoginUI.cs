@@ -27,7 +27,7 @@ public class LoginUI : MonoBehaviour
 	void Awake()
 	{
 		// Runs before the singleton check, so a duplicate LoginUI still triggers Init again.
-		GameConfigurationManager.mLMInstance.Init();		
+		GameConfigurationManager.mGCMInstance.Init();		
 		
 		//Check if instance already exists
 		if (mLgUIInstance == null) 

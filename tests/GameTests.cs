@@ -13,8 +13,8 @@ public class GameTests
 	{
 		Application.platform = platform;
 		PlayerPrefs.DeleteAll();
-		GameConfigurationManager.mLMInstance = (GameConfigurationManager)Activator.CreateInstance(typeof(GameConfigurationManager), true);
-		return GameConfigurationManager.mLMInstance;
+		GameConfigurationManager.mGCMInstance = (GameConfigurationManager)Activator.CreateInstance(typeof(GameConfigurationManager), true);
+		return GameConfigurationManager.mGCMInstance;
 	}
 
 	private const float Frame = 0.125f;
@@ -49,7 +49,7 @@ public class GameTests
 	public void TheLoginLevelLoadsTheSpreadsheetsAccountsAndWritesDefaultSettings()
 	{
 		Load("Login");
-		GameConfigurationManager configuration = GameConfigurationManager.mLMInstance;
+		GameConfigurationManager configuration = GameConfigurationManager.mGCMInstance;
 
 		Assert.Equal(2, configuration.getValideAccountNumber());
 		Assert.Equal("tester", configuration.ValideAccountList[0].AccountName);
