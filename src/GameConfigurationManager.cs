@@ -241,8 +241,7 @@ public class GameConfigurationManager
 	//读角色账户名及密码
 	private void ReadAccountInfo(DataTable dt)
 	{
-		int rowcount = (int)dt.Rows.Count;
-		int coulumcount = (int)dt.Columns.Count;
+		int rowcount = dt.Rows.Count;
 		
 		//真正的账户信息是从1开始,0是第一行的项目名
 		for(int row = 1; row < rowcount; row++)

@@ -36,13 +36,13 @@ public class GameSettingPanel : MonoBehaviour {
 	{
 		// Case-insensitive, so "Hard" from the popup list maps to HARD; any other text throws.
 		GameConfigurationManager.mGCMInstance.InGameSettings.InGameDifficulty = (GameConfigurationManager.GameSettings.GameDifficulty)System.Enum.Parse(typeof(GameConfigurationManager.GameSettings.GameDifficulty), text, true);
-		Debug.Log(string.Format("OnDifficultySelectionChange({0})", GameConfigurationManager.mGCMInstance.InGameSettings.InGameDifficulty.ToString()));
+		Debug.Log(string.Format("OnDifficultySelectionChange({0})", GameConfigurationManager.mGCMInstance.InGameSettings.InGameDifficulty));
 	}
 	
 	void OnBackgroundMusicSelectionChange(string text)
 	{
 		GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic = text;
-		Debug.Log(string.Format("OnBackgroundMusicSelectionChange({0})", GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic.ToString()));
+		Debug.Log(string.Format("OnBackgroundMusicSelectionChange({0})", GameConfigurationManager.mGCMInstance.InGameSettings.InGameSoundSetting.BackgroundMusic));
 	}
 
 	//完成游戏设置按钮

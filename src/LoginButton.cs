@@ -15,7 +15,7 @@ public class LoginButton : MonoBehaviour {
 		Debug.Log("LoginButton::OnClick() called!");
 		// Account list must already be filled by GameConfigurationManager.Init from the login
 		// scene.
-		if(LoginManager.mLMInstance.Login(LoginUI.mLgUIInstance.AccountInput.text.ToString(), LoginUI.mLgUIInstance.PassWordInput.text.ToString()))
+		if(LoginManager.mLMInstance.Login(LoginUI.mLgUIInstance.AccountInput.text, LoginUI.mLgUIInstance.PassWordInput.text))
 		{
 			//设置LoginUI上的TipLabel为不可见
 			LoginUI.mLgUIInstance.TipLabel.gameObject.SetActive(false);

@@ -16,7 +16,7 @@ public class UIRootExtend : MonoBehaviour {
 	{
 		// Taller than 4:3, so 1024 is used as the width reference. For example, 1280×1024 gives a
 		// manualHeight of 819.
-		if((Convert.ToSingle(Screen.height) / Screen.width) >  (Convert.ToSingle(ManualHeight) / 1024))
+		if((Convert.ToSingle(Screen.height) / Screen.width) >  (Convert.ToSingle(ManualHeight) / ManualWidth))
 		{
 			//计算实际的 tmanualHeight
 			_UIRoot.manualHeight = Mathf.RoundToInt((Convert.ToSingle(ManualWidth)) / Screen.width * Screen.height);
