@@ -26,13 +26,13 @@ public class LoadingProcess : MonoBehaviour {
 		if (mProcessScrollBar != null && !mIsLoadingComplete)
 		{
 			int executecount = 10;
-			float internaltime = 0.5f;
+			float intervaltime = 0.5f;
 			// Ten steps of a tenth fill the bar in about 5 seconds.
 			for (int i = 0; i < executecount; i++)
 			{
 				mCurrentProcessPer += (1 / (float)executecount);
 				mProcessScrollBar.barSize = mCurrentProcessPer;
-				yield return new WaitForSeconds(internaltime);
+				yield return new WaitForSeconds(intervaltime);
 			}
 			mIsLoadingComplete = true;
 			// Only starts when the scroll bar component exists; otherwise the scene never changes.

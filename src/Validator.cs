@@ -11,13 +11,13 @@ public class Validator
 	/*
 	所有与字母数字(单引号)那些有关的标点符号都必须进行Escape，否则会抛ArugmentException
 	*/
-	public bool IsValide(string value, string minvalidepatterns)  
+	public bool IsValide(string value, string invalidepatterns)  
 	{	
 		try
 		{
-			Debug.Log("Current mValidePatterns = " + minvalidepatterns);
+			Debug.Log("Current mValidePatterns = " + invalidepatterns);
 			// Pattern describes invalid input: any match means invalid.
-			Regex regex = new Regex(minvalidepatterns);
+			Regex regex = new Regex(invalidepatterns);
 			return !regex.IsMatch(value);
 		}
 		catch(ArgumentException e)
